@@ -157,8 +157,10 @@ namespace UnityEngine
 		public Transform parent { get; private set; }
 		public Vector3 localPosition { get; set; }
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
+		public int childCount { get { return children.Count; } }
+		public Transform GetChild(int index) { return children[index]; }
 
-		internal void SetParent(Transform p)
+		public void SetParent(Transform p)
 		{
 			if (parent != null) parent.children.Remove(this);
 			parent = p;
