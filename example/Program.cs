@@ -15,6 +15,7 @@ static class Program
 	{
 		Host.Root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "unity-host-example");
 		VersionCheck();
+		DebugMenu();
 	}
 
 	/// <summary>The billing SDK asks its server (the stand-in, through http_proxy) whether the app must update.</summary>
@@ -42,5 +43,22 @@ static class Program
 			Console.WriteLine("Version check (current 3): " + (answer ?? "no answer"));
 			Console.WriteLine("Released: " + Version.IsReleased() + ", market URL: " + Version.GetMarketURL());
 		}
+	}
+
+	/// <summary>The debug menu: some buttons pressed, then what it shows and what it sent to the server.</summary>
+	static void DebugMenu()
+	{
+		SaveData.CreateSaveFile();
+		var buttons = DebugMenuScene.Build();
+		var divers = SingletonMonoBehaviour<RootController>.Instance.diverData.DiverSets;
+		divers[101] = new DiversData.DiverData { name = "Aqua", sell_flag = 1 };
+		divers[102] = new DiversData.DiverData { name = "Blaze", sell_flag = 1 };
+		Host.Frame();
+		foreach (int button in new[] { 2, 6, 9, 11, 13 }) buttons.Press(button);
+		Host.Frame();
+		Console.WriteLine("Debug menu:");
+		for (int i = 2; i <= 14; i++) Console.WriteLine("  btn_{0:D2}: {1}", i, DebugMenuScene.ButtonLabel(i));
+		foreach (var name in DebugMenuScene.StatusLabels) Console.WriteLine("  {0}: {1}", name, DebugMenuScene.Label(name).Replace("\n", " | "));
+		Console.WriteLine("Sent to the server: " + string.Join(" ", ServerClient.Instance.sent));
 	}
 }

@@ -327,6 +327,39 @@ namespace UnityEngine
 		public static void Break() { }
 	}
 
+	/// <summary>
+	/// Java objects of the Android device, which is not rebuilt: the UnityPlayer class gives the
+	/// current activity, whose folder calls give File objects for folders of this machine.
+	/// </summary>
+	public class AndroidJavaObject : IDisposable
+	{
+		readonly string path;
+
+		internal AndroidJavaObject(string path) { this.path = path; }
+
+		public T Call<T>(string methodName, params object[] args)
+		{
+			if (methodName == "getCanonicalPath") return (T)(object)path;
+			var folders = new Dictionary<string, string> { { "getFilesDir", "files" }, { "getCacheDir", "cache" }, { "getExternalFilesDir", "external/files" }, { "getExternalCacheDir", "external/cache" } };
+			var dir = Path.Combine(Host.Root, "device", folders[methodName]);
+			Directory.CreateDirectory(dir);
+			return (T)(object)new AndroidJavaObject(dir);
+		}
+
+		public T GetStatic<T>(string fieldName)
+		{
+			if (fieldName != "currentActivity") throw new MissingFieldException(fieldName);
+			return (T)(object)new AndroidJavaObject(null);
+		}
+
+		public void Dispose() { }
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(null) { }
+	}
+
 	public abstract class CustomYieldInstruction
 	{
 		public abstract bool keepWaiting { get; }

@@ -1,5 +1,5 @@
 /// <summary>
-/// The battle: its field, its enemies and their attacks.
+/// The battle: its field, its enemies and their attacks, and the play's score.
 /// </summary>
 public class GameSystem : SingletonMonoBehaviour<GameSystem>
 {
@@ -8,6 +8,7 @@ public class GameSystem : SingletonMonoBehaviour<GameSystem>
 	/// <summary>No healing for the whole battle.</summary>
 	public bool NoHeal;
 	public LobiRecorder m_lobi = new LobiRecorder();
+	public PlayScore playScore = new PlayScore();
 
 	public EnemyManager enemy_manager
 	{

@@ -10,6 +10,11 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 	{
 		played.Add(no == 0 ? name : name + "/" + no);
 	}
+
+	public void ResetBGM()
+	{
+		played.Add("(BGM reset)");
+	}
 }
 
 namespace gallerex.coconut.se
