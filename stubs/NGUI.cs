@@ -106,6 +106,38 @@ public class UILabel : UIWidget
 
 public class UITexture : UIWidget { }
 
+public class UISprite : UIWidget { }
+
+public class UIPanel : MonoBehaviour
+{
+	public Vector2 clipOffset { get; set; }
+}
+
+public class UIScrollView : MonoBehaviour
+{
+	public UIPanel panel { get { return GetComponent<UIPanel>(); } }
+}
+
+/// <summary>Lays its active children out in a column of cellHeight rows when asked, then calls onReposition.</summary>
+public class UITable : MonoBehaviour
+{
+	public delegate void OnReposition();
+
+	public OnReposition onReposition;
+	public float cellHeight = 40f;
+	public bool repositionNow { get; set; }
+
+	void Update()
+	{
+		if (!repositionNow) return;
+		repositionNow = false;
+		int row = 0;
+		foreach (var child in transform.children.Where(c => c.gameObject.activeSelf))
+			child.localPosition = new Vector3(0f, -cellHeight * row++, 0f);
+		if (onReposition != null) onReposition();
+	}
+}
+
 /// <summary>
 /// Base of the tweens: a factor moves from 0 to 1 (or back) over duration seconds of frame time,
 /// after delay; each step is drawn by OnUpdate, and onFinished runs at the end.
@@ -148,6 +180,25 @@ public abstract class UITweener : MonoBehaviour
 		foreach (var d in onFinished.ToArray()) d.Execute();
 	}
 
+	public void Play(bool forward = true)
+	{
+		direction = forward ? 1 : -1;
+		enabled = true;
+	}
+
+	/// <summary>Plays the other way from where the factor stands.</summary>
+	public void Toggle()
+	{
+		Play(factor <= 0f);
+	}
+
+	public void ResetToBeginning()
+	{
+		waited = 0f;
+		factor = direction < 0 ? 1f : 0f;
+		Sample(factor, false);
+	}
+
 	public void Sample(float factor, bool isFinished)
 	{
 		OnUpdate(factor, isFinished);
@@ -162,5 +213,29 @@ public abstract class UITweener : MonoBehaviour
 	{
 		onFinished.Clear();
 		onFinished.Add(new EventDelegate(del));
+	}
+}
+
+/// <summary>Tweens the alpha of the widget on its object.</summary>
+public class TweenAlpha : UITweener
+{
+	public float from = 1f;
+	public float to = 0f;
+
+	protected override void OnUpdate(float factor, bool isFinished)
+	{
+		GetComponent<UIWidget>().alpha = Mathf.Lerp(from, to, factor);
+	}
+}
+
+/// <summary>Tweens the scale of its object.</summary>
+public class TweenScale : UITweener
+{
+	public Vector3 from = new Vector3(1f, 1f, 1f);
+	public Vector3 to = new Vector3(1f, 1f, 1f);
+
+	protected override void OnUpdate(float factor, bool isFinished)
+	{
+		transform.localScale = new Vector3(Mathf.Lerp(from.x, to.x, factor), Mathf.Lerp(from.y, to.y, factor), Mathf.Lerp(from.z, to.z, factor));
 	}
 }

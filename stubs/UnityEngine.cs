@@ -293,10 +293,17 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Write(key, "s" + value); }
 	}
 
+	public enum KeyCode { Escape = 27 }
+
 	public static class Input
 	{
+		internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+
 		/// <summary>This machine has no touch screen.</summary>
 		public static bool multiTouchEnabled { get { return false; } }
+
+		/// <summary>Whether the key went down this frame; Escape is Android's back key.</summary>
+		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 	}
 
 	public enum RuntimePlatform { OSXEditor, IPhonePlayer, Android, LinuxPlayer }
@@ -492,6 +499,13 @@ namespace UnityEngine
 				if (c.owner && c.owner.gameObject.activeInHierarchy) c.Step();
 				if (c.done || !c.owner) coroutines.Remove(c);
 			}
+			Input.down.Clear();
+		}
+
+		/// <summary>The key goes down in the next frame.</summary>
+		public static void KeyDown(KeyCode key)
+		{
+			Input.down.Add(key);
 		}
 
 		/// <summary>Runs frames at about real-time pace until done() or the seconds run out; tells whether done() came true.</summary>

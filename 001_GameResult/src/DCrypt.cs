@@ -7,6 +7,7 @@ public class DCrypt
 {
 #region Private Members
 	private static readonly string AesKey = "AES_KEY_16_BYTES";
+	private static readonly string AesIV = "AES_IV_16_BYTES_";
 
 #endregion
 
@@ -21,8 +22,9 @@ public class DCrypt
 		aesManaged.Padding = PaddingMode.ISO10126;
 		aesManaged.Mode = CipherMode.CBC;
 		// The key comes from the UTF-8 bytes of the string and must be 16 bytes for a 128-bit key.
-		// No IV is set, so the generated one is not stored with the output.
+		// The IV is the fixed AesIV, which Decrypt uses too.
 		aesManaged.Key = Encoding.UTF8.GetBytes(AesKey);
+		aesManaged.IV = Encoding.UTF8.GetBytes(AesIV);
 
 		ICryptoTransform encryptor = aesManaged.CreateEncryptor();
 		MemoryStream mStream = new MemoryStream();
@@ -43,19 +45,24 @@ public class DCrypt
 		aesManaged.Padding = PaddingMode.ISO10126;
 		aesManaged.Mode = CipherMode.CBC;
 		aesManaged.Key = Encoding.UTF8.GetBytes(AesKey);
+		aesManaged.IV = Encoding.UTF8.GetBytes(AesIV);
 
 		ICryptoTransform decryptor = aesManaged.CreateDecryptor();
 		byte[] cryptTextBytes = Convert.FromBase64String(cryptText);
-		// The buffer is as long as the ciphertext, so the decoded string can end in trailing NUL
-		// characters.
+		// The buffer is as long as the ciphertext, which the text never exceeds.
 		byte[] buffer = new byte[cryptTextBytes.Length];
 
 		MemoryStream mStream = new MemoryStream(cryptTextBytes);
 		CryptoStream cStream = new CryptoStream(mStream,decryptor,CryptoStreamMode.Read);
-		// A single Read may return fewer bytes than the buffer holds; the count is not checked.
-		cStream.Read(buffer,0,buffer.Length);
+		// A single Read may return fewer bytes than the buffer holds, so it reads until the stream
+		// ends and decodes only the bytes read.
+		int total = 0;
+		int read;
+		while ((read = cStream.Read(buffer,total,buffer.Length - total)) > 0) {
+			total += read;
+		}
 		
-		return Encoding.UTF8.GetString(buffer);
+		return Encoding.UTF8.GetString(buffer,0,total);
 	}
 #endregion
 

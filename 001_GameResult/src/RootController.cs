@@ -4,4 +4,6 @@
 public class RootController : SingletonMonoBehaviour<RootController>
 {
 	public DiversData.DiverDataSet diverData = new DiversData.DiverDataSet();
+	/// <summary>The over-dive skills' master data by skill id.</summary>
+	public System.Collections.Generic.Dictionary<int, OverDiveSkillData> overDiveSkillDictionary = new System.Collections.Generic.Dictionary<int, OverDiveSkillData>();
 }

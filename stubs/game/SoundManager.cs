@@ -11,6 +11,11 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 		played.Add(no == 0 ? name : name + "/" + no);
 	}
 
+	public void PlaySE_ButtonSysNG()
+	{
+		PlaySE("ButtonSysNG");
+	}
+
 	public void ResetBGM()
 	{
 		played.Add("(BGM reset)");
