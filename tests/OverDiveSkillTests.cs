@@ -10,13 +10,24 @@ public class OverDiveSkillTests : BattleTest
 	}
 
 	[Fact]
-	public void DamageMitigate_reduces_only_attacks_of_its_element()
+	public void Held_damage_cuts_reduce_an_enemys_direct_attack_of_their_element()
 	{
-		var red = Skill<DamageMitigate_Red>(100, 30);
-		Assert.Equal(30, red.Invoke((int)ELEMENT.RED));
-		Assert.Equal(0, red.Invoke((int)ELEMENT.BLUE));
-		Assert.Equal(30, Skill<DamageMitigate_All>(100, 30).Invoke((int)ELEMENT.GREEN));
-		Assert.Equal(0, Skill<DamageMitigate_Purple>(0, 30).Invoke((int)ELEMENT.PURPLE));
+		skills.AddOverDiveSkill(Skill<DamageMitigate_Red>(100, 30), 0);
+		skills.AddOverDiveSkill(Skill<DamageMitigate_Purple>(100, 500, id: 2), 1);
+		enemies.GetEnemy(1).SetDirectAttack();
+		Assert.Equal(910, party.Hitpoint);
+		enemies.GetEnemy(2).SetDirectAttack();
+		Assert.Equal(610, party.Hitpoint);
+		skills.AddOverDiveSkill(Skill<DamageMitigate_All>(100, 25, id: 3), 2);
+		enemies.GetEnemy(2).SetDirectAttack();
+		Assert.Equal(335, party.Hitpoint);
+		skills.skills.Clear();
+		skills.AddOverDiveSkill(Skill<DamageMitigate_Green>(0, 300), 0);
+		enemies.GetEnemy(2).SetDirectAttack();
+		Assert.Equal(35, party.Hitpoint);
+		skills.AddOverDiveSkill(Skill<DamageMitigate_Green>(100, 400, id: 2), 0);
+		enemies.GetEnemy(2).SetDirectAttack();
+		Assert.Equal(35, party.Hitpoint);
 	}
 
 	[Fact]
@@ -98,16 +109,16 @@ public class OverDiveSkillTests : BattleTest
 	}
 
 	[Fact]
-	public void DiverSurvive_keeps_a_party_at_exactly_zero_alive()
+	public void Held_DiverSurvive_keeps_a_party_brought_to_exactly_zero_alive()
 	{
-		var survive = Skill<DiverSurvive>(100, 0);
-		party.Hitpoint = -5;
-		survive.Invoke();
-		Assert.Equal(-5, party.Hitpoint);
-		party.Hitpoint = 0;
-		survive.Invoke();
+		skills.AddOverDiveSkill(Skill<DiverSurvive>(100, 0), 0);
+		party.Hitpoint = 100;
+		enemies.GetEnemy(2).SetDirectAttack();
 		Assert.Equal(1, party.Hitpoint);
 		Assert.Equal(new[] { "即死防御" }, cutIns.cutIns);
+		skills.skills[0].skill_rate = 0;
+		enemies.GetEnemy(2).SetDirectAttack();
+		Assert.Equal(0, party.Hitpoint);
 	}
 
 	[Fact]
@@ -193,7 +204,10 @@ public class OverDiveSkillTests : BattleTest
 		skills.AddOverDiveSkill(Skill<DiverSurvive>(40, 0, id: 3), 1);
 		skills.AddOverDiveSkill(Skill<DamageMitigate_Red>(50, 10, id: 4), 0);
 		skills.AddOverDiveSkill(Skill<DamageMitigate_Blue>(50, 10, id: 4), 0);
-		Assert.Equal(6, skills.skills.Count);
+		skills.AddOverDiveSkill(Skill<DamageMitigate_Blue>(50, 10, id: 3), 0);
+		skills.AddOverDiveSkill(Skill<DamageMitigate_Red>(30, 20, id: 5), 0);
+		skills.AddOverDiveSkill(Skill<DiverSkillCharge_All>(30, 10, id: 6), 0);
+		Assert.Equal(9, skills.skills.Count);
 		Assert.Equal(25, skills.skills[0].skill_parameter);
 		Assert.Equal(new[] { 0, 1 }, skills.skills.OfType<DiverStatusUp_FixedValue_Attack>().Select(s => s.targetDiverIndex));
 		Assert.Equal(70, skills.skills.OfType<DiverSurvive>().Single().skill_rate);

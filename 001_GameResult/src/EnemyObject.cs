@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 /// <summary>
 /// One enemy in battle.
@@ -28,11 +29,23 @@ public class EnemyObject
 		}
 	}
 
-	/// <summary>Deals the enemy's power to the party, then tells the field the party was hit.</summary>
+	/// <summary>
+	/// Deals the enemy's power, less the held damage cuts for its element, to the party; the held
+	/// survive skills then get their chance at HP 0; then tells the field the party was hit.
+	/// </summary>
 	public void SetDirectAttack()
 	{
 		DiverManager party = SingletonMonoBehaviour<GameFieldDiverManager>.Instance.diver_manager;
-		party.Hitpoint = Math.Max(0, party.Hitpoint - Power);
+		var skills = SingletonMonoBehaviour<GameFieldOverDiveSkillManager>.Instance.skills;
+		int damage = Math.Max(0, Power - skills.OfType<DamageMitigate_Base>().Sum(s => s.Invoke((int)Element)));
+		party.Hitpoint = Math.Max(0, party.Hitpoint - damage);
+		if (party.Hitpoint == 0)
+		{
+			foreach (DiverSurvive survive in skills.OfType<DiverSurvive>().ToList())
+			{
+				survive.Invoke();
+			}
+		}
 		GameField field = SingletonMonoBehaviour<GameSystem>.Instance.field;
 		if (field.OnDiverDamaged != null)
 		{

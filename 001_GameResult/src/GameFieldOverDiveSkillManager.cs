@@ -20,13 +20,13 @@ public class GameFieldOverDiveSkillManager : SingletonMonoBehaviour<GameFieldOve
 	}
 
 	/// <summary>
-	/// Takes a diver's skill in as a copy for that diver; a held skill with the same hashCode
-	/// takes the copy through Overlap instead.
+	/// Takes a diver's skill in as a copy for that diver; a held skill of the same class with the
+	/// same hashCode takes the copy through Overlap instead.
 	/// </summary>
 	public void AddOverDiveSkill(OverDiveSkillData skill, int diverIndex)
 	{
 		OverDiveSkillData clone = skill.Clone(diverIndex);
-		OverDiveSkillData held = skills.FirstOrDefault(s => s.hashCode == clone.hashCode);
+		OverDiveSkillData held = skills.FirstOrDefault(s => s.GetType() == clone.GetType() && s.hashCode == clone.hashCode);
 		if (held != null)
 		{
 			held.Overlap(clone);
