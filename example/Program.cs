@@ -16,6 +16,7 @@ static class Program
 		Host.Root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "unity-host-example");
 		VersionCheck();
 		DebugMenu();
+		BattleScene.Play();
 	}
 
 	/// <summary>The billing SDK asks its server (the stand-in, through http_proxy) whether the app must update.</summary>
