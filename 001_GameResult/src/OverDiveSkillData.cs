@@ -13,7 +13,7 @@ public class OverDiveSkillData
 	public string skill_icon;
 	public string skill_description;
 
-	/// <summary>Held skills with the same key stack through Overlap instead of being held twice.</summary>
+	/// <summary>Held skills of the same class with the same key stack through Overlap instead of being held twice.</summary>
 	public virtual int hashCode
 	{
 		get { return prog_id.GetHashCode(); }
