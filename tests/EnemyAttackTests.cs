@@ -135,6 +135,19 @@ public class CharmAttackTests : BattleTest
 	}
 
 	[Fact]
+	public void The_search_order_can_put_any_diver_first()
+	{
+		var picked = new System.Collections.Generic.HashSet<int>();
+		for (int i = 0; i < 200; i++)
+		{
+			Attack(2, null, ELEMENT.NONE);
+			picked.UnionWith(Locked());
+			charm.Cancel(0);
+		}
+		Assert.Equal(5, picked.Count);
+	}
+
+	[Fact]
 	public void A_guard_skill_on_the_diver_blocks_the_charm()
 	{
 		skills.AddOverDiveSkill(new GuardEnemyAttack_Charm { prog_id = 9, skill_rate = 100 }, 1);
@@ -214,6 +227,9 @@ public class FieldAttackTests : BattleTest
 		Assert.True(Block(3, 2).Test(BlockObject.BLOCK_STATUS.BLOCK_ENEMY_ATTACK));
 		Assert.False(Block(3, 2).isBreak);
 		Assert.Equal(new object[] { 120, ELEMENT.RED }, new object[] { Block(3, 2).enemy_power, Block(3, 2).enemy_element });
+		game.field.blocks[3, 3] = null;
+		new EnemyAttackGemAttack().SetEnemyAttack(3, 3, 1);
+		Assert.Single(game.field.enemyAttackBlockselList);
 	}
 
 	[Fact]
@@ -260,6 +276,7 @@ public class FieldAttackTests : BattleTest
 		Frames(31);
 		Assert.Equal("chB_7", enemy.enemy_disp.Texture.mainTexture.name);
 		Assert.True(enemy.enemy_disp.IsChangeAnimating);
+		Assert.Equal(ELEMENT.RED, enemy.enemy_disp.ShownElement);
 		Assert.False(enemy.IsElementSpriteUpdate);
 		Frames(20);
 		Assert.Equal(0f, material.GetFloat("_Blink"));

@@ -45,12 +45,14 @@ public class OverDiveSkillTests : BattleTest
 	[Fact]
 	public void DiverSkillCharge_Single_fills_only_its_divers_gauge_while_a_wave_is_shown()
 	{
-		skills.AddOverDiveSkill(Skill<DiverSkillCharge_Single>(100, 30), 2);
+		var charge = Skill<DiverSkillCharge_Single>(100, 30);
+		skills.AddOverDiveSkill(charge, 2);
+		skills.AddOverDiveSkill(charge, 4);
 		skills.InvokeOverDiveSkill(OverDiveSkillTiming.GameStart);
 		Assert.Equal(0, Divers[2].SkillGauge);
 		enemies.EnemyWaveCountDisp = 1;
 		skills.InvokeOverDiveSkill(OverDiveSkillTiming.GameStart);
-		Assert.Equal(new[] { 0, 0, 30, 0, 0 }, Divers.Select(d => d.SkillGauge));
+		Assert.Equal(new[] { 0, 0, 30, 0, 30 }, Divers.Select(d => d.SkillGauge));
 	}
 
 	[Fact]

@@ -38,6 +38,7 @@ public class AnimCountTests
 		Assert.Equal(0.2f, count.GetEndRate(), 3);
 		count.SetStart(0, 100, 90, 30, 3);
 		Assert.Equal(new[] { 0, 10, 20 }, Run(count));
+		Assert.Equal(2, count.LoopCount);
 	}
 
 	[Fact]

@@ -143,33 +143,39 @@ public static class ApplicationPath
 		// Set before the Java calls, so a failure part way through is never retried and the
 		// unfilled paths stay null.
 		_cached = true;
-		// These Android Java calls need the Android player; on other platforms the lookup is
-		// expected to fail and leave the paths null.
-		using (var player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		// These Android Java calls need the Android player; on other platforms, or without external
+		// storage, they throw, and the paths not filled by then stay null.
+		try
 		{
-			using (var activity = player.GetStatic<AndroidJavaObject>("currentActivity"))
+			using (var player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			{
-				// ファイルフォルダ
-				using (var dir = activity.Call<AndroidJavaObject>("getFilesDir"))
+				using (var activity = player.GetStatic<AndroidJavaObject>("currentActivity"))
 				{
-					_filesDir = dir.Call<string>("getCanonicalPath");
-				}
-				// キャッシュフォルダ
-				using (var dir = activity.Call<AndroidJavaObject>("getCacheDir"))
-				{
-					_cacheDir = dir.Call<string>("getCanonicalPath");
-				}
-				// 外部ストレージのファイルフォルダ
-				using (var dir = activity.Call<AndroidJavaObject>("getExternalFilesDir", (object[])null))
-				{
-					_externalFilesDir = dir.Call<string>("getCanonicalPath");
-				}
-				// 外部ストレージのキャッシュフォルダ
-				using (var dir = activity.Call<AndroidJavaObject>("getExternalCacheDir"))
-				{
-					_externalCacheDir = dir.Call<string>("getCanonicalPath");
+					// ファイルフォルダ
+					using (var dir = activity.Call<AndroidJavaObject>("getFilesDir"))
+					{
+						_filesDir = dir.Call<string>("getCanonicalPath");
+					}
+					// キャッシュフォルダ
+					using (var dir = activity.Call<AndroidJavaObject>("getCacheDir"))
+					{
+						_cacheDir = dir.Call<string>("getCanonicalPath");
+					}
+					// 外部ストレージのファイルフォルダ
+					using (var dir = activity.Call<AndroidJavaObject>("getExternalFilesDir", (object[])null))
+					{
+						_externalFilesDir = dir.Call<string>("getCanonicalPath");
+					}
+					// 外部ストレージのキャッシュフォルダ
+					using (var dir = activity.Call<AndroidJavaObject>("getExternalCacheDir"))
+					{
+						_externalCacheDir = dir.Call<string>("getCanonicalPath");
+					}
 				}
 			}
+		}
+		catch (System.Exception)
+		{
 		}
 	}
 }

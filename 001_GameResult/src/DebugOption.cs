@@ -366,10 +366,10 @@ public class DebugOption : MonoBehaviour {
 							continue;
 						}
 						SaveData.DiverInfo info = SaveData.GetDiverInfoIndex(i);
-						// DiverSets is indexed directly here, so every owned DiverID has to be
-						// present in it.
-						DiversData.DiverData data = SingletonMonoBehaviour<RootController>.Instance.diverData.DiverSets[info.DiverID];
-						if(info.bLock || data.sell_flag <= 0) {
+						// A diver missing from DiverSets is not sold.
+						DiversData.DiverData data = null;
+						SingletonMonoBehaviour<RootController>.Instance.diverData.DiverSets.TryGetValue(info.DiverID, out data);
+						if(info.bLock || data == null || data.sell_flag <= 0) {
 							continue;
 						}
 						int id = SaveData.DiverIndexToInventoryID(i);

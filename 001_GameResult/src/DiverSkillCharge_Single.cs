@@ -17,6 +17,13 @@ public class DiverSkillCharge_Single : DiverSkillCharge_Base, IOverDiveSkillForD
 		return clone;
 	}
 
+	public override int hashCode {
+		get {
+			// The target index is part of the key, so charges on different characters stay separate.
+			return (base.hashCode + targetDiverIndex.GetHashCode()).GetHashCode();
+		}
+	}
+
 	public override void Invoke() {
 		// Unlike the All version this runs at once instead of queuing an effect.
 		int num = UnityEngine.Random.Range(0, 100);

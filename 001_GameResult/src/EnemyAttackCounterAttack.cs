@@ -271,12 +271,13 @@ public class EnemyAttackCounterAttack : EnemyAttack {
 	private void AttackCounter(int enemyGUID)
 	{
 		int idx = targetEnemyGUIDList.Count - 1;
+		string title = this.cutinTitle;
 		SingletonMonoBehaviour<GameSystem>.Instance.field.SetEvent((p) =>
 		{
 			var enemy = SingletonMonoBehaviour<GameSystem>.Instance.enemy_manager.GetEnemy(enemyGUID);
 			SingletonMonoBehaviour<GameSystem>.Instance.field.SetEvent((p1) =>
 			{
-				SingletonMonoBehaviour<GameFieldCutInManager>.Instance.StartEnemySkillCutIn(this.cutinTitle);
+				SingletonMonoBehaviour<GameFieldCutInManager>.Instance.StartEnemySkillCutIn(title);
 				SingletonMonoBehaviour<GameSystem>.Instance.field.SetEvent((p2) =>
 				{
 					enemy.SetDirectAttack();

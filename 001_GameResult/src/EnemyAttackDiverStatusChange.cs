@@ -190,10 +190,10 @@ public class EnemyAttackDiverStatusChange : EnemyAttack {
 		for(int i=0; i<diver_num; i++){
 			random_diver_order.Add(i);
 		}
-		// Shuffles the diver order; Range(0, i) on ints never returns i, so no slot keeps its own
-		// place.
+		// Shuffles the diver order; Range(0, i+1) on ints may return i, so every order is equally
+		// likely.
 		for(int i=diver_num-1; 0 < i; i--){
-			int random_int = UnityEngine.Random.Range(0, i);
+			int random_int = UnityEngine.Random.Range(0, i+1);
 			int store = random_diver_order[i];
 			random_diver_order[i] = random_diver_order[random_int];
 			random_diver_order[random_int] = store;

@@ -37,7 +37,7 @@ public class EnemyAttackDustAttack : EnemyAttack {
 	{
 		BlockObject block = this.getBlock( x, y );
 
-		if(ElementUtil.IsDust(block.getElement()) == false){
+		if(block == null || ElementUtil.IsDust(block.getElement()) == false){
 			//ブロックがダストじゃないよ
 			return;
 		}

@@ -41,7 +41,7 @@ public class EnemyAttackDustHeal : EnemyAttack {
 	public override void SetEnemyAttack( int x, int y, int enemy_guid )
 	{
 		BlockObject block = getBlock( x, y );
-		if(ElementUtil.IsDust(block.getElement()) == false){
+		if(block == null || ElementUtil.IsDust(block.getElement()) == false){
 			return;
 		}
 		block.enemy_guid = enemy_guid;		

@@ -49,6 +49,7 @@ public class EnemyAttackElementChange : EnemyAttack {
 	{
 		EnemyObject enemy = SingletonMonoBehaviour<GameSystem>.Instance.enemy_manager.GetEnemy( enemyGUID );
 		UnityEngine.Texture nTexture = null;
+		ELEMENT oldElement = enemy.Element;
 		enemy.ImageID = imageID;
 		enemy.enemy_disp.Texture.drawCall.dynamicMaterial.SetColor( "_Color", ElementUtil.GetEnemyElementColor( changeElement ) );
 		enemy.enemy_disp.Texture.drawCall.dynamicMaterial.SetTexture( "_MainTex", enemy.enemy_disp.Texture.mainTexture ); 
@@ -69,7 +70,7 @@ public class EnemyAttackElementChange : EnemyAttack {
 		tweenValue.from = 0.0f;
 		tweenValue.to = 1.0f;
 		// Sets the blink and starting rate before the first tween update.
-		enemy.enemy_disp.Texture.drawCall.dynamicMaterial.SetFloat( "_Rate", 1.0f );
+		enemy.enemy_disp.Texture.drawCall.dynamicMaterial.SetFloat( "_Rate", 0.0f );
 		enemy.enemy_disp.Texture.drawCall.dynamicMaterial.SetFloat( "_Blink", 1.0f );
 		tweenValue.onUpdate.AddListener((value) => 
 		{
@@ -87,7 +88,7 @@ public class EnemyAttackElementChange : EnemyAttack {
 				enemy.enemy_disp.SetElement( changeElement );
 				enemy.IsElementSpriteUpdate = true;
 			}, 0, 20);
-			enemy.enemy_disp.ShowElementChangeAnimation(enemy.Element, changeElement);
+			enemy.enemy_disp.ShowElementChangeAnimation(oldElement, changeElement);
 		}));
 		// Element changes at once, so game logic sees it before the animation ends; the sprite
 		// stays frozen until the delayed event.

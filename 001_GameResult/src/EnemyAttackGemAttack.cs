@@ -32,6 +32,7 @@ public class EnemyAttackGemAttack : EnemyAttack {
 	   public override void SetEnemyAttack( int x, int y, int enemy_guid )
 	   {
 	      BlockObject block = this.getBlock( x, y );
+	      if ( block == null ) return;
 	      block.enemy_guid = enemy_guid;		
 	      setAttackBlock( block );
 	      if ( block != null && block.Test( BlockObject.BLOCK_STATUS.BLOCK_ENEMY_ATTACK ) ) {

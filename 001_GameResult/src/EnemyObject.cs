@@ -77,8 +77,10 @@ public class EnemyDisp
 		ShownElement = from;
 	}
 
+	/// <summary>The icon shows the old element while the animation plays.</summary>
 	public void ShowElementChangeAnimation(ELEMENT from, ELEMENT to)
 	{
+		ShownElement = from;
 		IsChangeAnimating = true;
 	}
 }

@@ -25,6 +25,7 @@ namespace GameResult {
 
 		// 回数
 		public int LoopCount;												// ループ回数
+		int stepLoopCount;													// wraps the steps before the last one counted in this run
 	
 		// 外部から調整
 		public bool bMaxRate;												// 最大値で％を出すか否か
@@ -44,6 +45,7 @@ namespace GameResult {
 			CountMax = count;
 		
 			Count = 0;
+			stepLoopCount = 0;
 			bEnd = false;
 		
 			// 初期値とMin値の差分があった分だけ最大最小に足して初期値がループ表示ではありえない回数の表示される加算値を無しにする
@@ -90,7 +92,10 @@ namespace GameResult {
 						if (dispNow >= dispMax) {
 							// ループ値になる様にして（超えた分ずらす）最大値Maxはそのままにしておく
 							dispNow = (dispNow - dispMin) % (dispMax - dispMin) + dispMin;
-							LoopCount++;
+							// A wrap an earlier step already counted is not counted again.
+							if (stepLoopCount == 0) {
+								LoopCount++;
+							}
 						}
 						bEnd = true;
 						seq = 2;
@@ -110,6 +115,7 @@ namespace GameResult {
 							// ループ値になる様にして（超えた分ずらす）最大値Maxはそのままにしておく
 							dispNow = (dispNow - dispMin) % (dispMax - dispMin) + dispMin;
 							LoopCount++;
+							stepLoopCount++;
 						}
 					}
 				}
