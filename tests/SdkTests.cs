@@ -16,10 +16,12 @@ public class SettingsTests : HostTest
 	{
 		Settings.Initialize(7, "user", RuntimePlatform.IPhonePlayer, ENV_TYPE.SAND);
 		Assert.Equal(1L, Settings.MarketID);
+		Assert.Equal(Settings.MarketID, (long)MARKET_TYPE.APPSTORE);
 		Assert.Equal(7, Settings.AppID);
 		Assert.Equal("user", Settings.AppUID);
 		Settings.Initialize(8, null, RuntimePlatform.Android, ENV_TYPE.PRODUCTION);
 		Assert.Equal(2L, Settings.MarketID);
+		Assert.Equal(Settings.MarketID, (long)MARKET_TYPE.GOOGLEPLAY);
 		Assert.Equal(ENV_TYPE.PRODUCTION, Settings.EnvType);
 		Assert.Equal(RuntimePlatform.Android, Settings.TargetPlatform);
 	}
@@ -292,11 +294,14 @@ public class ReplyParserTests
 				"{\"market_id\":1,\"market_product_id\":\"ios.gem\",\"currency_product_details\":[{\"currency_amount\":1},{\"currency_amount\":2}]}," +
 				"{\"market_id\":2,\"market_product_id\":\"android.gem\",\"group_id\":7,\"currency_product_details\":[{\"currency_amount\":3},{\"currency_amount\":4}]}]}," +
 			"{\"currency_product_id\":6,\"markets\":[" +
-				"{\"market_id\":2,\"market_product_id\":\"android.pack\",\"currency_product_details\":[{\"currency_amount\":5},{\"currency_amount\":6}]}]}]}");
-		Assert.Equal(2, dto.ProductList.Count);
+				"{\"market_id\":2,\"market_product_id\":\"android.pack\",\"currency_product_details\":[{\"currency_amount\":5},{\"currency_amount\":6}]}]}," +
+			"{\"currency_product_id\":7,\"markets\":[" +
+				"{\"market_id\":2,\"market_product_id\":\"android.box\",\"group_id\":\"\",\"currency_product_details\":[{\"currency_amount\":7},{\"currency_amount\":8}]}]}]}");
+		Assert.Equal(3, dto.ProductList.Count);
 		var gem = dto.ProductList[0];
 		Assert.Equal(new object[] { 5L, "android.gem", 3L, 4L, 7L }, new object[] { gem.Serial, gem.ProductID, gem.Free, gem.Amount, gem.GroupID });
 		Assert.Equal(0, dto.ProductList[1].GroupID);
+		Assert.Equal(0, dto.ProductList[2].GroupID);
 	}
 
 	[Fact]
@@ -355,6 +360,9 @@ public class ReplyParserTests
 		Assert.Equal(100, user.cuid);
 		Assert.Equal("mine", user.appuid);
 		Assert.Equal("fb-1", user.pfuids[2]);
+		dto.Update("{\"status\":\"ng\",\"error\":{\"code\":10020101}}");
+		Assert.Empty(dto.platformUsers);
+		Assert.Equal(ErrorCode.AUTH_SESSION_FAILED_ERROR, dto.error.InCode);
 	}
 
 	[Fact]

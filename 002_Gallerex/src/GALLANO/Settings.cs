@@ -7,10 +7,10 @@ namespace Gallerex.GALLANO
     public enum MARKET_TYPE : int
     {
         OTHERS = 0,
-        GOOGLEPLAY = 1,
+        GOOGLEPLAY = 2,
         GOOGLEPLAY_AMAZOM = 100,
         GOOGLEPLAY_AMAZON_SB = 1000,
-        APPSTORE = 2
+        APPSTORE = 1
     };
 
     public class Settings

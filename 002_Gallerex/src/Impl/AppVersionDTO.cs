@@ -32,8 +32,8 @@ namespace Gallerex.Impl
 				this.appVersion.latest = Convert.ToInt32 (obj ["latest"]);
 				this.appVersion.must = Convert.ToInt32 (obj ["must"]);
 				this.appVersion.marketURL = (string)obj ["market_url"];
-				if (Convert.ToInt16 (obj ["examination"]) > 0) {
-					this.appVersion.examination = (int)Convert.ToInt16 (obj ["examination"]); 
+				if (Convert.ToInt32 (obj ["examination"]) > 0) {
+					this.appVersion.examination = (int)Convert.ToInt32 (obj ["examination"]); 
 				} else {
 					this.appVersion.examination = null;
 				}
@@ -52,8 +52,8 @@ namespace Gallerex.Impl
 				appver.latest = Convert.ToInt32 (obj ["latest"]);
 				appver.must = Convert.ToInt32 (obj ["must"]);
 				appver.marketURL = (string)obj ["market_url"];
-				if (Convert.ToInt16 (obj ["examination"]) > 0) {
-					appver.examination = (int)Convert.ToInt16 (obj ["examination"]); 
+				if (Convert.ToInt32 (obj ["examination"]) > 0) {
+					appver.examination = (int)Convert.ToInt32 (obj ["examination"]); 
 				} else {
 					appver.examination = null;
 				}

@@ -18,6 +18,9 @@ namespace Gallerex.Impl {
 			platformUsers.Clear();
 			
 			base.Update (json);
+			if (!isOK()) {
+				return;
+			}
 			
 			foreach(IDictionary cuser in (IList)deserializedData["cusers"]) {
 				Dictionary<long, string>  pfuids = new Dictionary<long, string>();

@@ -44,7 +44,7 @@ namespace Gallerex.Impl
 						item.ProductID = (string)detail["market_product_id"];
 						item.Free = (long)((IDictionary)((IList)detail["currency_product_details"])[0])["currency_amount"];
 						item.Amount = (long)((IDictionary)((IList)detail["currency_product_details"])[1])["currency_amount"];
-						if (detail.Contains("group_id") || (string)detail["group_id"] == "" )
+						if (detail.Contains("group_id") && (detail["group_id"] as string) != "" )
 						{
 							item.GroupID = (long)detail["group_id"];
 						}
