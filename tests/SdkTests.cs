@@ -16,12 +16,12 @@ public class SettingsTests : HostTest
 	{
 		Settings.Initialize(7, "user", RuntimePlatform.IPhonePlayer, ENV_TYPE.SAND);
 		Assert.Equal(1L, Settings.MarketID);
-		Assert.Equal(Settings.MarketID, (long)MARKET_TYPE.APPSTORE);
+		Assert.Equal((long)MARKET_TYPE.APPSTORE, Settings.MarketID);
 		Assert.Equal(7, Settings.AppID);
 		Assert.Equal("user", Settings.AppUID);
 		Settings.Initialize(8, null, RuntimePlatform.Android, ENV_TYPE.PRODUCTION);
 		Assert.Equal(2L, Settings.MarketID);
-		Assert.Equal(Settings.MarketID, (long)MARKET_TYPE.GOOGLEPLAY);
+		Assert.Equal((long)MARKET_TYPE.GOOGLEPLAY, Settings.MarketID);
 		Assert.Equal(ENV_TYPE.PRODUCTION, Settings.EnvType);
 		Assert.Equal(RuntimePlatform.Android, Settings.TargetPlatform);
 	}
